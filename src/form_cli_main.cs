@@ -20,16 +20,16 @@ namespace GUI
         string g_type = "";
         string version = "";
         int g_status = 0;
-        string config = @"c:\program files\zenvotia\vpn\config\";
+        string config = settings.path(@"c:\program files\zenvotia\vpn\config\");
         private BackgroundWorker worker = new BackgroundWorker();
 
         public form_cli_main()
         {
             InitializeComponent();
 
-            if (System.IO.File.Exists(@"C:\program files\zenvotia\vpn\etc\version"))
+            if (System.IO.File.Exists(settings.path(@"C:\program files\zenvotia\vpn\etc\version")))
             {
-                version = System.IO.File.ReadAllText(@"C:\program files\zenvotia\vpn\etc\version");
+                version = System.IO.File.ReadAllText(settings.path(@"C:\program files\zenvotia\vpn\etc\version"));
                 lbl_version.Text = "Version: " + version;
             }
 
@@ -42,7 +42,7 @@ namespace GUI
 
         public void check_update()
         {
-            string url = "http://updates.vendor.example/vpn/windows/latest.version";
+            string url = settings.url("http://updates.vendor.example/vpn/windows/latest.version");
             string return_str = "";
             System.Net.WebClient client = new System.Net.WebClient();
 
@@ -60,7 +60,7 @@ namespace GUI
                         lbl_status.Text = "Downloading..";
 
                         // download
-                        url = "http://updates.vendor.example/vpn/windows/latest.exe";
+                        url = settings.url("http://updates.vendor.example/vpn/windows/latest.exe");
 
                         string path = System.IO.Path.GetTempPath();
                         string path_dest_file = System.IO.Path.Combine(path, @"zenvotia-vpn-latest.exe");
@@ -104,7 +104,7 @@ namespace GUI
             if (cbox_list.Items.Count == 0) return;
 
             string selected_item = cbox_list.SelectedItem.ToString();
-            string file_dest = config + "\\" + selected_item.ToString() + ".conf";
+            string file_dest = settings.path(config + "\\" + selected_item.ToString() + ".conf");
 
             string[] split;
             string single_line = "";
@@ -228,7 +228,7 @@ namespace GUI
             int _split_count = 0;
             foreach (string file in files)
             {
-                _split = file.ToString().Split(new char[] { '\\' });
+                _split = file.ToString().Split(new char[] { '\\', '/' });
                 _split_count = _split.Length;
                 _file = _split[_split_count - 1];
                 _file = _file.ToString().Split(new char[] { '.' })[0];
@@ -442,6 +442,7 @@ namespace GUI
                 catch (Exception)
                 {
                     MessageBox.Show("Error: An error has occured while getting config !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
                 }
 
                 switch (str)
@@ -468,7 +469,7 @@ namespace GUI
 
                 Application.DoEvents();
 
-                _file = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+                _file = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
 
                 System.IO.StreamWriter _write_to_file = new System.IO.StreamWriter(_file);
                 _write_to_file.Write(str);
@@ -614,10 +615,10 @@ namespace GUI
 
         private void init_conn_zenvotia_start()
         {
-            string _file = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+            string _file = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
-            proc.StartInfo.FileName = @"c:\program files\zenvotia\vpn\sbin\qstp.exe";
+            proc.StartInfo.FileName = settings.path(@"c:\program files\zenvotia\vpn\sbin\qstp.exe");
             proc.StartInfo.Arguments = "/load \"" + _file + "\"";
             proc.StartInfo.RedirectStandardOutput = false;
             proc.StartInfo.UseShellExecute = false;
@@ -629,17 +630,17 @@ namespace GUI
         }
         private void init_conn_zenvotia_stop()
         {
-            string _file = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+            string _file = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
-            proc.StartInfo.FileName = @"c:\program files\zenvotia\vpn\sbin\qstp.exe";
+            proc.StartInfo.FileName = settings.path(@"c:\program files\zenvotia\vpn\sbin\qstp.exe");
             proc.StartInfo.Arguments = "/unload \"" + _file + "\"";
             proc.StartInfo.RedirectStandardOutput = false;
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.CreateNoWindow = true;
             proc.Start();
 
-            System.IO.File.Delete(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
+            System.IO.File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
             g_status = 0;
             Application.DoEvents();
         }
@@ -648,7 +649,7 @@ namespace GUI
         {
             string _username = txt_username.Text.ToString();
             string _password = txt_password.Text.ToString();
-            string _file = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+            string _file = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
@@ -675,7 +676,7 @@ namespace GUI
         }
         private void init_conn_ipsec_stop()
         {
-            System.IO.File.Delete(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
+            System.IO.File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
             g_status = 0;
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
@@ -690,9 +691,9 @@ namespace GUI
 
         private void init_conn_ssl_start()
         {
-            string _path_auth = @"C:\program files\zenvotia\vpn\etc\auth";
-            string _path_conf = @"C:\program files\zenvotia\vpn\etc\zenvotia.conf";
-            string _path_ssl = @"c:\program files\zenvotia\vpn\sbin\ssl.exe";
+            string _path_auth = settings.path(@"C:\program files\zenvotia\vpn\etc\auth");
+            string _path_conf = settings.path(@"C:\program files\zenvotia\vpn\etc\zenvotia.conf");
+            string _path_ssl = settings.path(@"c:\program files\zenvotia\vpn\sbin\ssl.exe");
             string _path_opt = "--config \"" + _path_conf +
                             "\" --auth-user-pass \"" + _path_auth + "\"";
 
@@ -733,9 +734,9 @@ namespace GUI
         private void init_conn_ssl_stop()
         {
             // config file deleted
-            System.IO.File.Delete(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
-            System.IO.File.Delete(@"c:\program files\zenvotia\vpn\etc\ca.crt");
-            System.IO.File.Delete(@"c:\program files\zenvotia\vpn\etc\auth");
+            System.IO.File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
+            System.IO.File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\ca.crt"));
+            System.IO.File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\auth"));
 
             g_status = 0;
 
@@ -793,7 +794,7 @@ namespace GUI
         {
             pnl_menu.Visible = false;
             string selected_item = cbox_list.SelectedItem.ToString();
-            string file_dest = config + "\\" + selected_item.ToString() + ".conf";
+            string file_dest = settings.path(config + "\\" + selected_item.ToString() + ".conf");
             if (System.IO.File.Exists(file_dest))
             {
                 System.IO.File.Delete(file_dest);

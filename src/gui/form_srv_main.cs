@@ -22,15 +22,15 @@ namespace GUI
         private String g_auto_connect = "";
         private String g_reconnect = "";
         private int g_status = 0;
-        private String config = @"c:\program files\zenvotia\vpn\etc\"; 
+        private String config = settings.path(@"c:\program files\zenvotia\vpn\etc\"); 
         System.ComponentModel.BackgroundWorker worker = new BackgroundWorker();
         
         public form_srv_main()
         {
             InitializeComponent();
-            if (File.Exists(@"C:\program files\zenvotia\vpn\etc\version"))
+            if (File.Exists(settings.path(@"C:\program files\zenvotia\vpn\etc\version")))
             {
-                String ver = File.ReadAllText(@"C:\program files\zenvotia\vpn\etc\version");
+                String ver = File.ReadAllText(settings.path(@"C:\program files\zenvotia\vpn\etc\version"));
                 lbl_version.Text = "Version: " + ver;
             }
 
@@ -69,7 +69,7 @@ namespace GUI
             String reads = "";
             String[] val;
 
-            init_loc = config + @"\init.conf";
+            init_loc = settings.path(config + @"\init.conf");
             lbl_type.Text = "zenvotia";
 
             if (!File.Exists(init_loc))
@@ -341,7 +341,7 @@ namespace GUI
             }
 
             Application.DoEvents();
-            String path = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+            String path = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
             StreamWriter sw = new StreamWriter(path);
             sw.Write(value_1);
             sw.Close();
@@ -476,10 +476,10 @@ namespace GUI
 
         private void init_conn_zenvotia_start()
         {
-            String config_location = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+            String config_location = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
             Process p_ql = new Process();
             p_ql.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            p_ql.StartInfo.FileName = @"c:\program files\zenvotia\vpn\sbin\qstp.exe";
+            p_ql.StartInfo.FileName = settings.path(@"c:\program files\zenvotia\vpn\sbin\qstp.exe");
             p_ql.StartInfo.Arguments = "\"" + config_location + "\"";
             p_ql.StartInfo.RedirectStandardOutput = false;
             p_ql.StartInfo.UseShellExecute = false;
@@ -491,7 +491,7 @@ namespace GUI
 
         private void init_conn_zenvotia_stop()
         {
-            File.Delete(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
+            File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
 
             Process p_ql = new Process();
             p_ql.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -512,7 +512,7 @@ namespace GUI
         {
             String name = txt_username.Text.ToString();
             String pass = txt_password.Text.ToString();
-            String config_location = @"c:\program files\zenvotia\vpn\etc\zenvotia.conf";
+            String config_location = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
 
             Process p_pptpc = new Process();
             p_pptpc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -540,7 +540,7 @@ namespace GUI
 
         private void init_conn_pptp_stop()
         {
-            File.Delete(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
+            File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
 
             g_status = 0;
             Process p_pptpc = new Process();
@@ -555,10 +555,10 @@ namespace GUI
 
         private void init_conn_ssl_start()
         {
-            String username = @"C:\program files\zenvotia\vpn\etc\auth";
-            String ca = @"C:\program files\zenvotia\vpn\etc\ca.crt";
-            String config = @"C:\program files\zenvotia\vpn\etc\zenvotia.conf";
-            String loc = @"c:\program files\zenvotia\vpn\sbin\ssl.exe";
+            String username = settings.path(@"C:\program files\zenvotia\vpn\etc\auth");
+            String ca = settings.path(@"C:\program files\zenvotia\vpn\etc\ca.crt");
+            String config = settings.path(@"C:\program files\zenvotia\vpn\etc\zenvotia.conf");
+            String loc = settings.path(@"c:\program files\zenvotia\vpn\sbin\ssl.exe");
             String args = "--config \"" + config + "\" --ca \"" + ca + "\" --auth-user-pass \"" + username + "\"";
 
             StreamWriter sw = new StreamWriter(username);
@@ -598,9 +598,9 @@ namespace GUI
 
         private void init_conn_ssl_stop()
         {
-            File.Delete(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
-            File.Delete(@"c:\program files\zenvotia\vpn\etc\ca.crt");
-            File.Delete(@"c:\program files\zenvotia\vpn\etc\auth");
+            File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
+            File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\ca.crt"));
+            File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\auth"));
 
             g_status = 0;
             Process p_ql = new Process();
