@@ -112,6 +112,7 @@ namespace GUI
             string _password_save = "";
 
             txt_password.Text = "";
+            lbl_password.Text = "";
 
             System.IO.StreamReader file_read = System.IO.File.OpenText(file_dest);
             while ((single_line = file_read.ReadLine()) != null)
