@@ -205,6 +205,7 @@ namespace GUI
         }
         private void form_closed(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             init_conn_stop();
             Application.Exit();
             Environment.Exit(0);

@@ -9,26 +9,8 @@ namespace tests
 {
     // the client, "Zenvotia VPN": jobs C1 to C12 of PROJECT.md
     [TestFixture]
-    public class client_tests
+    public class client_tests : form_test<form_cli_main>
     {
-        dialogs boxes;
-        form_cli_main main;
-
-        [SetUp]
-        public void start()
-        {
-            stand_ins.install();
-            boxes = new dialogs();
-        }
-
-        [TearDown]
-        public void stop()
-        {
-            if (main != null) main.Hide();
-            main = null;
-            boxes.Dispose();
-        }
-
         // C3 as the user does it: menu, "Add new connection", fill in, save
         void add(string desc, string type, string user, string password, bool save)
         {
@@ -164,20 +146,6 @@ namespace tests
             Assert.IsTrue(ui.get<TextBox>(main, "txt_password").UseSystemPasswordChar);
             Assert.IsTrue(ui.get<PictureBox>(main, "pic_eye_hide").Visible);
         }
-
-        [Test]
-        public void tray_double_click_and_show_bring_window_back()
-        {
-            main = new form_cli_main();
-            main.WindowState = FormWindowState.Minimized;
-            main.ShowInTaskbar = false;
-            ui.call(main, "notify_MouseDoubleClick", main, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-            Assert.AreEqual(FormWindowState.Normal, main.WindowState);
-            Assert.IsTrue(main.ShowInTaskbar);
-            main.WindowState = FormWindowState.Minimized;
-            ui.click(main, "showToolStripMenuItem_Click");
-            Assert.AreEqual(FormWindowState.Normal, main.WindowState);
-        }
         [TestCase("zenvotia", "qstp.exe /load")]
         [TestCase("ssl", "ssl.exe --config")]
         [TestCase("pptp", "rasdial.exe zenvotia alice ***")]
@@ -229,15 +197,7 @@ namespace tests
         {
             main = new form_cli_main();
             add("Office", "zenvotia", "alice", "secret", true);
-            stand_ins.stop_firewall();
-            try
-            {
-                connect("Office");
-            }
-            finally
-            {
-                stand_ins.start_firewall();
-            }
+            stand_ins.without_firewall(() => connect("Office"));
             Application.DoEvents();
             Assert.AreEqual(new[] { "Error: An error has occured while getting config !" }, boxes.seen);
             Assert.AreEqual("Not connected", ui.text(main, "lbl_status"));
@@ -266,15 +226,7 @@ namespace tests
             connect("Office");
             Assert.AreEqual("Connected.", ui.text(main, "lbl_status"));
             StringAssert.Contains("127.8.0.10", stand_ins.sessions());
-            stand_ins.stop_firewall();
-            try
-            {
-                Assert.IsFalse((bool)ui.call(main, "send_login"));
-            }
-            finally
-            {
-                stand_ins.start_firewall();
-            }
+            stand_ins.without_firewall(() => Assert.IsFalse((bool)ui.call(main, "send_login")));
             Assert.AreEqual("Cant connect to Zenvotia VPN !", ui.text(main, "lbl_status"));
             Assert.IsTrue(ui.get<Button>(main, "btn_connect").Visible);
             Assert.IsFalse(File.Exists(Path.Combine(stand_ins.dir, "etc", "zenvotia.conf")));

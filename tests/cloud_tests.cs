@@ -8,26 +8,8 @@ namespace tests
 {
     // the cloud client, "Zenvotia Cloud VPN": jobs S1 to S7 of PROJECT.md
     [TestFixture]
-    public class cloud_tests
+    public class cloud_tests : form_test<form_srv_main>
     {
-        dialogs boxes;
-        form_srv_main main;
-
-        [SetUp]
-        public void start()
-        {
-            stand_ins.install();
-            boxes = new dialogs();
-        }
-
-        [TearDown]
-        public void stop()
-        {
-            if (main != null) main.Hide();
-            main = null;
-            boxes.Dispose();
-        }
-
         // S2 as the user does it: the settings form, filled in and saved
         static void settings(string user, string password, bool auto_connect, bool reconnect)
         {
@@ -113,15 +95,7 @@ namespace tests
                 main = main ?? new form_srv_main();
                 ui.click(main, "btn_connect_Click");
             }
-            stand_ins.stop_firewall();
-            try
-            {
-                ui.click(main, "btn_connect_Click");
-            }
-            finally
-            {
-                stand_ins.start_firewall();
-            }
+            stand_ins.without_firewall(() => ui.click(main, "btn_connect_Click"));
             Application.DoEvents();
             Assert.AreEqual(new[] { "Error: Invalid username/password !", "Error: Account disable !", "Error: Account blocked !",
                 "Error: An error has occured while getting config !" }, boxes.seen);
@@ -145,15 +119,7 @@ namespace tests
         {
             connected(reconnect);
             StringAssert.Contains("127.8.0.10", stand_ins.sessions());
-            stand_ins.stop_firewall();
-            try
-            {
-                Assert.AreEqual(keeps_trying, (bool)ui.call(main, "send_login"));
-            }
-            finally
-            {
-                stand_ins.start_firewall();
-            }
+            stand_ins.without_firewall(() => Assert.AreEqual(keeps_trying, (bool)ui.call(main, "send_login")));
             Assert.AreEqual(status, ui.text(main, "lbl_status"));
             Assert.AreEqual(keeps_trying, ui.get<Button>(main, "btn_disconnect").Visible);
             if (keeps_trying) ui.click(main, "btn_disconnect_Click");
@@ -168,20 +134,6 @@ namespace tests
             Assert.AreEqual(new[] { "127.0.0.1", "127.0.0.1", "127.8.0.10" }, new[] { ui.text(tools, "lbl_local"), ui.text(tools, "lbl_gw"), ui.text(tools, "lbl_ip") });
             tools.Close();
             ui.click(main, "btn_disconnect_Click");
-        }
-
-        [Test]
-        public void tray_double_click_and_show_bring_window_back()
-        {
-            main = new form_srv_main();
-            main.WindowState = FormWindowState.Minimized;
-            main.ShowInTaskbar = false;
-            ui.call(main, "notify_MouseDoubleClick", main, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-            Assert.AreEqual(FormWindowState.Normal, main.WindowState);
-            Assert.IsTrue(main.ShowInTaskbar);
-            main.WindowState = FormWindowState.Minimized;
-            ui.click(main, "showToolStripMenuItem_Click");
-            Assert.AreEqual(FormWindowState.Normal, main.WindowState);
         }
     }
 }

@@ -46,11 +46,10 @@ namespace tests
         }
     }
 
-    // answers the MessageBoxes that the forms show (OK unless told otherwise) and keeps their texts
-    class dialogs : IDisposable
+    // answers OK to the MessageBoxes that the forms show and keeps their texts
+    public class dialogs : IDisposable
     {
         public List<string> seen = new List<string>();
-        public string answer = "OkClick";
         Timer timer = new Timer { Interval = 100 };
 
         public dialogs()
@@ -60,7 +59,7 @@ namespace tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     seen.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                    ui.call(box, answer, box, EventArgs.Empty);
+                    ui.call(box, "OkClick", box, EventArgs.Empty);
                 }
             };
             timer.Start();
@@ -69,6 +68,43 @@ namespace tests
         public void Dispose()
         {
             timer.Dispose();
+        }
+    }
+
+    // each test: a fresh install folder, its main form, and the MessageBoxes it shows
+    public abstract class form_test<T> where T : Form, new()
+    {
+        protected dialogs boxes;
+        protected T main;
+
+        [SetUp]
+        public void start()
+        {
+            stand_ins.install();
+            boxes = new dialogs();
+        }
+
+        [TearDown]
+        public void stop()
+        {
+            if (main != null) main.Hide();
+            main = null;
+            boxes.Dispose();
+        }
+
+        // C12 and S7: the tray brings the window back
+        [Test]
+        public void tray_double_click_and_show_bring_window_back()
+        {
+            main = new T();
+            main.WindowState = FormWindowState.Minimized;
+            main.ShowInTaskbar = false;
+            ui.call(main, "notify_MouseDoubleClick", main, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Assert.AreEqual(FormWindowState.Normal, main.WindowState);
+            Assert.IsTrue(main.ShowInTaskbar);
+            main.WindowState = FormWindowState.Minimized;
+            ui.click(main, "showToolStripMenuItem_Click");
+            Assert.AreEqual(FormWindowState.Normal, main.WindowState);
         }
     }
 
@@ -111,6 +147,20 @@ namespace tests
         {
             firewall.Kill();
             firewall.WaitForExit();
+        }
+
+        // runs what a user does while the firewall is down, then starts it again
+        public static void without_firewall(Action action)
+        {
+            stop_firewall();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                start_firewall();
+            }
         }
 
         // a fresh install folder: etc/version, config/, the tunnel stand-ins in sbin/
