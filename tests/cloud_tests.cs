@@ -29,6 +29,8 @@ namespace tests
             settings("alice", "secret", false, reconnect);
             main = new form_srv_main();
             ui.click(main, "btn_connect_Click");
+            Application.DoEvents();
+            CollectionAssert.IsEmpty(boxes.seen);
             Assert.AreEqual("Connected", ui.text(main, "lbl_status"));
             return main;
         }

@@ -11,7 +11,7 @@ namespace tests
         public void encrypt_then_decrypt_gives_the_password_back()
         {
             string sealed_text = srv.EncryptionHelper.Encrypt("s3cret=ü");
-            Assert.AreNotEqual("s3cret=ü", sealed_text);
+            StringAssert.IsMatch("^[0-9a-f]+$", sealed_text);
             Assert.AreEqual("s3cret=ü", srv.EncryptionHelper.Decrypt(sealed_text));
         }
 
