@@ -207,6 +207,7 @@ namespace GUI
         {
             if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             init_conn_stop();
+            notify.Dispose();
             Application.Exit();
             Environment.Exit(0);
         }
@@ -820,6 +821,7 @@ namespace GUI
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             init_conn_stop();
+            notify.Dispose();
             Application.Exit();
             Environment.Exit(0);
         }

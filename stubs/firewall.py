@@ -94,10 +94,13 @@ def main():
     os.makedirs(args.state, exist_ok=True)
     cert, key = os.path.join(args.state, "cert.pem"), os.path.join(args.state, "key.pem")
     if not os.path.exists(cert):
+        # a subject of its own: Mono's cert-sync files a certificate under its subject's hash and,
+        # given another one with the same subject, deletes the one it has just written
         subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "365",
-                        "-subj", "/CN=localhost", "-addext", "subjectAltName=DNS:localhost",
+                        "-subj", "/CN=localhost/O=firewall stand-in " + os.urandom(8).hex(),
+                        "-addext", "subjectAltName=DNS:localhost",
                         "-keyout", key, "-out", cert], check=True, capture_output=True)
-    # Mono's user store then trusts this certificate alone (the cloud client checks it)
+    # Mono's user store then trusts this certificate (the cloud client checks it)
     subprocess.run(["cert-sync", "--user", cert], check=True, capture_output=True)
 
     socketserver.TCPServer.allow_reuse_address = True

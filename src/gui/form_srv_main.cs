@@ -134,6 +134,7 @@ namespace GUI
         {
             if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             init_conn_stop();
+            notify.Dispose();
             Application.Exit();
             System.Environment.Exit(0);
         }
@@ -639,6 +640,7 @@ namespace GUI
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             init_conn_stop();
+            notify.Dispose();
             Application.Exit();
             System.Environment.Exit(0);
         }
