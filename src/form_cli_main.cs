@@ -93,7 +93,7 @@ namespace GUI
                 _tick++;
                 System.Threading.Thread.Sleep(100);
                 if (_tick == t) { break; }
-                Application.DoEvents();
+                if (!InvokeRequired) Application.DoEvents();
             }
             return;
         }

@@ -53,7 +53,6 @@ namespace tests
             main = new form_srv_main();
             Assert.AreEqual("Connected", ui.text(main, "lbl_status"));
             StringAssert.Contains("zenvotia 127.8.0.10 127.0.0.1", stand_ins.sessions());
-            ui.click(main, "btn_disconnect_Click");
         }
 
         [Test]
@@ -85,7 +84,6 @@ namespace tests
             StringAssert.Contains("qstp.exe " + Path.Combine(stand_ins.dir, "etc", "zenvotia.conf"), stand_ins.file("calls.log"));
             StringAssert.Contains("zenvotia 127.8.0.10 127.0.0.1", stand_ins.sessions());
             Assert.IsTrue(ui.get<Button>(main, "btn_disconnect").Visible);
-            ui.click(main, "btn_disconnect_Click");
         }
 
         [Test]
@@ -108,6 +106,7 @@ namespace tests
         public void disconnect_logs_out_and_stops_tunnel()
         {
             connected(false);
+            StringAssert.Contains("zenvotia 127.8.0.10", stand_ins.sessions());
             ui.click(main, "btn_disconnect_Click");
             Assert.AreEqual("Not connected", ui.text(main, "lbl_status"));
             Assert.AreEqual("", stand_ins.sessions());
@@ -124,7 +123,6 @@ namespace tests
             stand_ins.without_firewall(() => Assert.AreEqual(keeps_trying, (bool)ui.call(main, "send_login")));
             Assert.AreEqual(status, ui.text(main, "lbl_status"));
             Assert.AreEqual(keeps_trying, ui.get<Button>(main, "btn_disconnect").Visible);
-            if (keeps_trying) ui.click(main, "btn_disconnect_Click");
         }
 
         [Test]
@@ -135,7 +133,6 @@ namespace tests
             form_tools tools = ui.opened<form_tools>();
             Assert.AreEqual(new[] { "127.0.0.1", "127.0.0.1", "127.8.0.10" }, new[] { ui.text(tools, "lbl_local"), ui.text(tools, "lbl_gw"), ui.text(tools, "lbl_ip") });
             tools.Close();
-            ui.click(main, "btn_disconnect_Click");
         }
     }
 }

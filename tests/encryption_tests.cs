@@ -25,7 +25,7 @@ namespace tests
         public void decrypt_refuses_text_it_did_not_make()
         {
             string sealed_text = srv.EncryptionHelper.Encrypt("secret");
-            string tampered = (sealed_text[0] == 'A' ? "B" : "A") + sealed_text.Substring(1);
+            string tampered = (sealed_text[0] == '0' ? "1" : "0") + sealed_text.Substring(1);
             Assert.Catch(() => srv.EncryptionHelper.Decrypt("plain text"));
             Assert.Catch(() => srv.EncryptionHelper.Decrypt("c2VjcmV0"));
             Assert.Catch(() => srv.EncryptionHelper.Decrypt(tampered));

@@ -84,10 +84,15 @@ namespace tests
             boxes = new dialogs();
         }
 
+        // whatever the case did, its connection is closed and its form with the tray icon goes
         [TearDown]
         public void stop()
         {
-            if (main != null) main.Hide();
+            if (main != null)
+            {
+                ui.click(main, "btn_disconnect_Click");
+                main.Dispose();
+            }
             main = null;
             boxes.Dispose();
         }
@@ -121,32 +126,34 @@ namespace tests
         public void start()
         {
             Environment.SetEnvironmentVariable("PATH", top + "/stubs/bin:" + Environment.GetEnvironmentVariable("PATH"));
-            Environment.SetEnvironmentVariable("ZENVOTIA_UPDATE_URL", "http://127.0.0.1:8883/");
             updates = folder();
             File.Copy(Path.Combine(top, "build", "latest.exe"), Path.Combine(updates, "latest.exe"));
-            update_server = run("python3 -m http.server 8883 --bind 127.0.0.1 --directory " + updates, "updates.log");
+            update_server = run("python3 -m http.server 8883 --bind 127.0.0.1 --directory " + updates, "updates", 8883);
             start_firewall();
-            wait_for(8883);
         }
 
         [TearDown]
         public void stop()
         {
             stop_firewall();
-            update_server.Kill();
+            end(update_server);
         }
 
         public static void start_firewall()
         {
-            firewall = run("python3 " + top + "/stubs/firewall.py --state " + state, "firewall.log");
-            wait_for(8880);
-            wait_for(8881);
+            firewall = run("python3 " + top + "/stubs/firewall.py --state " + state, "firewall", 8880, 8881);
         }
 
         public static void stop_firewall()
         {
-            firewall.Kill();
-            firewall.WaitForExit();
+            end(firewall);
+        }
+
+        static void end(Process process)
+        {
+            if (process == null || process.HasExited) return;
+            process.Kill();
+            process.WaitForExit();
         }
 
         // runs what a user does while the firewall is down, then starts it again
@@ -163,7 +170,7 @@ namespace tests
             }
         }
 
-        // a fresh install folder: etc/version, config/, the tunnel stand-ins in sbin/
+        // a fresh install folder: etc/version, config/, the tunnel stand-ins in sbin/; the update server's address
         public static void install()
         {
             dir = folder();
@@ -172,6 +179,14 @@ namespace tests
             foreach (string exe in Directory.GetFiles(Path.Combine(top, "stubs", "sbin")))
                 File.Copy(exe, Path.Combine(dir, "sbin", Path.GetFileName(exe)));
             Environment.SetEnvironmentVariable("ZENVOTIA_VPN_DIR", dir);
+            Environment.SetEnvironmentVariable("ZENVOTIA_UPDATE_URL", "http://127.0.0.1:8883/");
+            // the firewall drops what an earlier case left logged in
+            foreach (string session in File.ReadAllLines(Path.Combine(state, "sessions")))
+                using (TcpClient client = new TcpClient("127.0.0.1", 8881))
+                {
+                    byte[] logout = System.Text.Encoding.ASCII.GetBytes("vpn_client --logout --ipaddr=" + session.Split(' ')[1]);
+                    client.GetStream().Write(logout, 0, logout.Length);
+                }
         }
 
         public static string file(string name)
@@ -193,25 +208,32 @@ namespace tests
             return path;
         }
 
-        static Process run(string command, string log)
+        // starts a stand-in and waits for its ports: never another process that has them
+        static Process run(string command, string name, params int[] ports)
         {
-            return Process.Start(new ProcessStartInfo("bash", "-c \"exec " + command + " > " + Path.Combine(top, "build", log) + " 2>&1\"") { UseShellExecute = false });
-        }
-
-        static void wait_for(int port)
-        {
-            for (int i = 0; ; i++)
-            {
-                try
+            foreach (int port in ports)
+                if (answers(port)) throw new Exception("port " + port + " is taken by another process: stop it, then run again");
+            string log = Path.Combine(top, "build", name + ".log");
+            Process process = Process.Start(new ProcessStartInfo("bash", "-c \"exec " + command + " > " + log + " 2>&1\"") { UseShellExecute = false });
+            foreach (int port in ports)
+                for (int i = 0; !answers(port); i++)
                 {
-                    new TcpClient("127.0.0.1", port).Close();
-                    return;
-                }
-                catch (SocketException)
-                {
-                    if (i == 300) throw;
+                    if (process.HasExited || i == 300) throw new Exception(name + " did not start: " + File.ReadAllText(log));
                     System.Threading.Thread.Sleep(100);
                 }
+            return process;
+        }
+
+        static bool answers(int port)
+        {
+            try
+            {
+                new TcpClient("127.0.0.1", port).Close();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
             }
         }
     }

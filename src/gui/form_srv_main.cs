@@ -59,7 +59,7 @@ namespace GUI
                 {
                     return;
                 }
-                Application.DoEvents();
+                if (!InvokeRequired) Application.DoEvents();
             }
         }
 
