@@ -81,6 +81,7 @@ namespace tests
         public void start()
         {
             stand_ins.install();
+            stand_ins.log_out_all();
             boxes = new dialogs();
         }
 
@@ -180,7 +181,11 @@ namespace tests
                 File.Copy(exe, Path.Combine(dir, "sbin", Path.GetFileName(exe)));
             Environment.SetEnvironmentVariable("ZENVOTIA_VPN_DIR", dir);
             Environment.SetEnvironmentVariable("ZENVOTIA_UPDATE_URL", "http://127.0.0.1:8883/");
-            // the firewall drops what an earlier case left logged in
+        }
+
+        // the firewall drops what an earlier case left logged in
+        public static void log_out_all()
+        {
             foreach (string session in File.ReadAllLines(Path.Combine(state, "sessions")))
                 using (TcpClient client = new TcpClient("127.0.0.1", 8881))
                 {
