@@ -59,23 +59,33 @@ namespace GUI
                 return;
             }
 
-            if (set_mode == "edit")
+            string file_old = settings.path(config + "\\" + set_item + ".conf");
+            string file_dest = settings.path(config + "\\" + txt_desc.Text.Trim() + ".conf");
+            try
             {
-                System.IO.File.Delete(settings.path(config + "\\" + set_item + ".conf"));
+                System.IO.StreamWriter _write_to_file = new System.IO.StreamWriter(file_dest);
+                _write_to_file.WriteLine("description=" + txt_desc.Text.Trim());
+                _write_to_file.WriteLine("type=" + cbox_type.SelectedItem.ToString());
+                _write_to_file.WriteLine("fw=" + txt_fw.Text.Trim());
+                _write_to_file.WriteLine("username=" + txt_username.Text);
+                if (chk_password_save.Checked)
+                {
+                    _write_to_file.WriteLine("password=" + srv.EncryptionHelper.Encrypt(txt_password.Text));
+                }
+                _write_to_file.WriteLine("password_save=" + (chk_password_save.Checked ? "On" : "Off"));
+                _write_to_file.Close();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Error: An error has occured while saving connection !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
 
-            string file_dest = settings.path(config + "\\" + txt_desc.Text.Trim() + ".conf");
-            System.IO.StreamWriter _write_to_file = new System.IO.StreamWriter(file_dest);
-            _write_to_file.WriteLine("description=" + txt_desc.Text.Trim());
-            _write_to_file.WriteLine("type=" + cbox_type.SelectedItem.ToString());
-            _write_to_file.WriteLine("fw=" + txt_fw.Text.Trim());
-            _write_to_file.WriteLine("username=" + txt_username.Text);
-            if (chk_password_save.Checked)
+            // the edited connection's old file goes once the new one is written, unless it is that same file
+            if (set_mode == "edit" && !String.Equals(file_old, file_dest, System.IO.Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal))
             {
-                _write_to_file.WriteLine("password=" + srv.EncryptionHelper.Encrypt(txt_password.Text));
+                System.IO.File.Delete(file_old);
             }
-            _write_to_file.WriteLine("password_save=" + (chk_password_save.Checked ? "On" : "Off"));
-            _write_to_file.Close();
 
             this.Close();
         }

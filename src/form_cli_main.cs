@@ -309,9 +309,13 @@ namespace GUI
                 stream.Close();
                 client.Close();
 
-                lbl_handshake.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
-                lbl_status.Text = "Connected";
-                lbl_status.ForeColor = Color.Green;
+                // the background worker calls this too: the window is changed on its own thread
+                Invoke((MethodInvoker)delegate
+                {
+                    lbl_handshake.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+                    lbl_status.Text = "Connected";
+                    lbl_status.ForeColor = Color.Green;
+                });
             }
             catch (SocketException)
             {
@@ -319,15 +323,18 @@ namespace GUI
                 if (g_status == 1)
                 {
                     g_status = 0;
-                    init_conn_stop();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        init_conn_stop();
 
-                    lbl_status.Text = "Cant connect to Zenvotia VPN !";
-                    lbl_status.ForeColor = Color.Red;
+                        lbl_status.Text = "Cant connect to Zenvotia VPN !";
+                        lbl_status.ForeColor = Color.Red;
 
-                    notify.BalloonTipIcon = ToolTipIcon.Error;
-                    notify.BalloonTipTitle = "Zenvotia VPN";
-                    notify.BalloonTipText = "Error: Cant connect to Zenvotia VPN !";
-                    notify.ShowBalloonTip(5000);
+                        notify.BalloonTipIcon = ToolTipIcon.Error;
+                        notify.BalloonTipTitle = "Zenvotia VPN";
+                        notify.BalloonTipText = "Error: Cant connect to Zenvotia VPN !";
+                        notify.ShowBalloonTip(5000);
+                    });
                 }
                 return false;
             }
@@ -424,7 +431,7 @@ namespace GUI
                                                                                 (object param0, System.Security.Cryptography.X509Certificates.X509Certificate param1,
                                                                                 System.Security.Cryptography.X509Certificates.X509Chain param2,
                                                                                 System.Net.Security.SslPolicyErrors param3) {
-                                                                                    return true;
+                                                                                    return param3 == System.Net.Security.SslPolicyErrors.None;
                                                                                 };
 
                 string url = "https://" + _remote + ":8880/api/vpn/config";
@@ -732,6 +739,8 @@ namespace GUI
                 }
                 Application.DoEvents();
             }
+            // the tunnel goes on logging: what it writes from now on is read and dropped, so it never blocks
+            output.BaseStream.CopyToAsync(System.IO.Stream.Null);
             Application.DoEvents();
         }
         private void init_conn_ssl_stop()

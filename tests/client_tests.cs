@@ -122,6 +122,19 @@ namespace tests
             pick("Office");
             Assert.AreEqual("carol", ui.text(main, "lbl_username"));
             Assert.AreEqual("secret", ui.text(main, "txt_password"));
+
+            // a new description that can't be a file name keeps the connection; a valid one renames it
+            foreach (string desc in new[] { "Office/Home", "Work" })
+            {
+                ui.click(main, "lbl_conn_edit_Click");
+                conn = ui.opened<form_cli_conn>();
+                ui.type(conn, "txt_desc", desc);
+                ui.click(conn, "btn_save_Click");
+                Application.DoEvents();
+                conn.Close();
+            }
+            Assert.AreEqual(new[] { "Error: An error has occured while saving connection !" }, boxes.seen);
+            CollectionAssert.AreEqual(new[] { "Work.conf" }, Directory.GetFiles(Path.Combine(stand_ins.dir, "config")).Select(Path.GetFileName));
         }
 
         [Test]
@@ -198,8 +211,12 @@ namespace tests
             main = new form_cli_main();
             add("Office", "zenvotia", "alice", "secret", true);
             stand_ins.without_firewall(() => connect("Office"));
+            // a server whose certificate is not for the address asked is not the firewall
+            File.WriteAllText(Path.Combine(stand_ins.dir, "config", "Office.conf"), File.ReadAllText(Path.Combine(stand_ins.dir, "config", "Office.conf")).Replace("fw=localhost", "fw=127.0.0.1"));
+            ui.call(main, "form_cli_main_Activated", main, EventArgs.Empty);
+            connect("Office");
             Application.DoEvents();
-            Assert.AreEqual(new[] { "Error: An error has occured while getting config !" }, boxes.seen);
+            Assert.AreEqual(new[] { "Error: An error has occured while getting config !", "Error: An error has occured while getting config !" }, boxes.seen);
             Assert.AreEqual("Not connected", ui.text(main, "lbl_status"));
             Assert.IsFalse(File.Exists(Path.Combine(stand_ins.dir, "etc", "zenvotia.conf")));
         }
@@ -211,6 +228,9 @@ namespace tests
             add("Office", "ssl", "alice", "secret", true);
             connect("Office");
             StringAssert.Contains("ssl 127.8.0.10", stand_ins.sessions());
+            // the tunnel goes on logging its traffic while connected
+            for (int i = 0; i < 50 && !stand_ins.file("calls.log").Contains("ssl.exe: traffic logged"); i++) System.Threading.Thread.Sleep(100);
+            StringAssert.Contains("ssl.exe: traffic logged", stand_ins.file("calls.log"));
             ui.click(main, "btn_disconnect_Click");
             Assert.AreEqual("Not connected", ui.text(main, "lbl_status"));
             Assert.AreEqual("", stand_ins.sessions());
@@ -227,7 +247,7 @@ namespace tests
             connect("Office");
             StringAssert.StartsWith("Connected", ui.text(main, "lbl_status"));
             StringAssert.Contains("127.8.0.10", stand_ins.sessions());
-            stand_ins.without_firewall(() => Assert.IsFalse((bool)ui.call(main, "send_login")));
+            stand_ins.without_firewall(() => Assert.IsFalse((bool)ui.in_background(() => ui.call(main, "send_login"))));
             Assert.AreEqual("Cant connect to Zenvotia VPN !", ui.text(main, "lbl_status"));
             Assert.IsTrue(ui.get<Button>(main, "btn_connect").Visible);
             Assert.IsFalse(File.Exists(Path.Combine(stand_ins.dir, "etc", "zenvotia.conf")));

@@ -120,7 +120,7 @@ namespace tests
         {
             connected(reconnect);
             StringAssert.Contains("127.8.0.10", stand_ins.sessions());
-            stand_ins.without_firewall(() => Assert.AreEqual(keeps_trying, (bool)ui.call(main, "send_login")));
+            stand_ins.without_firewall(() => Assert.AreEqual(keeps_trying, (bool)ui.in_background(() => ui.call(main, "send_login"))));
             Assert.AreEqual(status, ui.text(main, "lbl_status"));
             Assert.AreEqual(keeps_trying, ui.get<Button>(main, "btn_disconnect").Visible);
         }

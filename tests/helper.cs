@@ -40,6 +40,20 @@ namespace tests
             call(form, handler, form, EventArgs.Empty);
         }
 
+        // runs work on a thread of its own, as the background worker does, while the form goes on;
+        // a control touched from there fails as it does on Windows under a debugger
+        public static object in_background(Func<object> work)
+        {
+            Control.CheckForIllegalCrossThreadCalls = true;
+            object result = null;
+            Exception error = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() => { try { result = work(); } catch (Exception e) { error = e; } });
+            thread.Start();
+            while (thread.IsAlive) Application.DoEvents();
+            if (error != null) throw error;
+            return result;
+        }
+
         public static T opened<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last();

@@ -206,33 +206,43 @@ namespace GUI
                 nw.Close();
                 client.Close();
 
-                lbl_handshake.Text = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
-                lbl_status.Text = "Connected";
-                lbl_status.ForeColor = Color.Green;
+                // the background worker calls this too: the window is changed on its own thread
+                Invoke((MethodInvoker)delegate
+                {
+                    lbl_handshake.Text = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+                    lbl_status.Text = "Connected";
+                    lbl_status.ForeColor = Color.Green;
+                });
             }
             catch (SocketException e)
             {
                 if (g_reconnect == "on")
                 {
-                    lbl_status.Text = "Connection has been loss, re-connecting..";
-                    lbl_status.ForeColor = Color.Red;
-                    notify.BalloonTipIcon = ToolTipIcon.Warning;
-                    notify.BalloonTipTitle = "Zenvotia Cloud VPN";
-                    notify.BalloonTipText = "Warning: Connecting has been loss, re-connecting..";
-                    notify.ShowBalloonTip(5000);
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lbl_status.Text = "Connection has been loss, re-connecting..";
+                        lbl_status.ForeColor = Color.Red;
+                        notify.BalloonTipIcon = ToolTipIcon.Warning;
+                        notify.BalloonTipTitle = "Zenvotia Cloud VPN";
+                        notify.BalloonTipText = "Warning: Connecting has been loss, re-connecting..";
+                        notify.ShowBalloonTip(5000);
+                    });
                     return true;
                 }
 
                 if (g_status == 1)
                 {
                     g_status = 0;
-                    init_conn_stop();
-                    lbl_status.Text = "Cant connect to Zenvotia Cloud !";
-                    lbl_status.ForeColor = Color.Red;
-                    notify.BalloonTipIcon = ToolTipIcon.Error;
-                    notify.BalloonTipTitle = "Zenvotia Cloud VPN";
-                    notify.BalloonTipText = "Error: Cant connect to Zenvotia Cloud !";
-                    notify.ShowBalloonTip(5000);
+                    Invoke((MethodInvoker)delegate
+                    {
+                        init_conn_stop();
+                        lbl_status.Text = "Cant connect to Zenvotia Cloud !";
+                        lbl_status.ForeColor = Color.Red;
+                        notify.BalloonTipIcon = ToolTipIcon.Error;
+                        notify.BalloonTipTitle = "Zenvotia Cloud VPN";
+                        notify.BalloonTipText = "Error: Cant connect to Zenvotia Cloud !";
+                        notify.ShowBalloonTip(5000);
+                    });
                 }
                 return false;
             }
@@ -595,6 +605,8 @@ namespace GUI
                 }
                 Application.DoEvents();
             }
+            // the tunnel goes on logging: what it writes from now on is read and dropped, so it never blocks
+            reader.BaseStream.CopyToAsync(Stream.Null);
             Application.DoEvents();
         }
 
