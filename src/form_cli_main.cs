@@ -117,12 +117,12 @@ namespace GUI
             System.IO.StreamReader file_read = System.IO.File.OpenText(file_dest);
             while ((single_line = file_read.ReadLine()) != null)
             {
-                if (single_line.ToString().Contains("description"))
+                if (single_line.ToString().StartsWith("description="))
                 {
                     split = single_line.ToString().Split(new char[] { '=' });
                     lbl_desc.Text = split[1].ToString();
                 }
-                if (single_line.ToString().Contains("type"))
+                if (single_line.ToString().StartsWith("type="))
                 {
                     split = single_line.ToString().Split(new char[] { '=' });
                     lbl_type.Text = split[1].ToString();
@@ -136,12 +136,12 @@ namespace GUI
                             g_type = "pptp"; break;
                     }
                 }
-                if (single_line.ToString().Contains("fw"))
+                if (single_line.ToString().StartsWith("fw="))
                 {
                     split = single_line.ToString().Split(new char[] { '=' });
                     lbl_fw.Text = split[1].ToString();
                 }
-                if (single_line.ToString().Contains("username"))
+                if (single_line.ToString().StartsWith("username="))
                 {
                     split = single_line.ToString().Split(new char[] { '=' });
                     lbl_username.Text = split[1].ToString();
@@ -234,7 +234,7 @@ namespace GUI
                 _split = file.ToString().Split(new char[] { '\\', '/' });
                 _split_count = _split.Length;
                 _file = _split[_split_count - 1];
-                _file = _file.ToString().Split(new char[] { '.' })[0];
+                _file = System.IO.Path.GetFileNameWithoutExtension(_file);
                 cbox_list.Items.Add(_file);
             }
             cbox_list.SelectedItem = this.lbl_desc.Text;

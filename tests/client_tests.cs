@@ -52,7 +52,7 @@ namespace tests
         {
             main = new form_cli_main();
             add("Office", "ssl", "alice", "secret", true);
-            add("Home", "pptp", "bob", "", false);
+            add("fw.example.com", "pptp", "jfwong", "", false);
             pick("Office");
             Assert.AreEqual("Office", ui.text(main, "lbl_desc"));
             Assert.AreEqual("ssl", ui.text(main, "lbl_type"));
@@ -62,7 +62,9 @@ namespace tests
             Assert.IsFalse(ui.get<TextBox>(main, "txt_password").Enabled);
             Assert.IsFalse(ui.get<TextBox>(main, "txt_username").Enabled);
 
-            pick("Home");
+            // a description with dots, a username that holds a key's name
+            pick("fw.example.com");
+            Assert.AreEqual(new[] { "jfwong", "localhost", "pptp" }, new[] { ui.text(main, "txt_username"), ui.text(main, "lbl_fw"), ui.text(main, "lbl_type") });
             Assert.AreEqual("", ui.text(main, "txt_password"));
             Assert.IsTrue(ui.get<TextBox>(main, "txt_password").Enabled);
         }

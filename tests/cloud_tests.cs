@@ -38,10 +38,10 @@ namespace tests
         [Test]
         public void start_loads_version_and_settings()
         {
-            settings("alice", "secret", false, true);
+            settings("jfwong", "secret", false, true);
             main = new form_srv_main();
             Assert.AreEqual("Version: 1.0.0", ui.text(main, "lbl_version"));
-            Assert.AreEqual(new[] { "localhost", "alice", "secret", "off", "on" }, new[] { ui.text(main, "lbl_fw"),
+            Assert.AreEqual(new[] { "localhost", "jfwong", "secret", "off", "on" }, new[] { ui.text(main, "lbl_fw"),
                 ui.text(main, "lbl_username"), ui.text(main, "lbl_password"), ui.text(main, "lbl_auto_connect"), ui.text(main, "lbl_reconnect") });
             Assert.AreEqual("Not connected", ui.text(main, "lbl_status"));
         }

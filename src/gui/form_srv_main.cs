@@ -79,19 +79,19 @@ namespace GUI
             String read_p = "";
             while ((reads = reader.ReadLine()) != null)
             {
-                if (reads.ToString().Contains("fw"))
+                if (reads.ToString().StartsWith("fw="))
                 {
                     val = reads.ToString().Split('=');
                     lbl_fw.Text = val[1].ToString();
                 }
 
-                if (reads.ToString().Contains("username"))
+                if (reads.ToString().StartsWith("username="))
                 {
                     val = reads.ToString().Split('=');
                     lbl_username.Text = val[1].ToString();
                 }
 
-                if (reads.ToString().Contains("password"))
+                if (reads.ToString().StartsWith("password="))
                 {
                     read_p = reads.ToString().Replace("password=", "");
                     try

@@ -7,8 +7,8 @@ namespace srv
 {
     // passwords kept in the .conf files: sealed with the key of the user who saved them (Windows'
     // DPAPI; Mono keeps that key in the user's profile), so no key stands in the program or its
-    // files, and Decrypt refuses text that Encrypt did not make. Written as hex: the forms find their
-    // keys with Contains, and hex can never hold "fw", "type", "username" or another key name.
+    // files, and Decrypt refuses text that Encrypt did not make. Written as hex: the forms split their
+    // lines at '=' and find some keys with Contains, and hex holds no '=' and no key name.
     public static class EncryptionHelper
     {
         public static string Encrypt(string text)
