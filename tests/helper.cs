@@ -40,11 +40,9 @@ namespace tests
             call(form, handler, form, EventArgs.Empty);
         }
 
-        // runs work on a thread of its own, as the background worker does, while the form goes on;
-        // a control touched from there fails as it does on Windows under a debugger
+        // runs work on a thread of its own, as the background worker does, while the form goes on
         public static object in_background(Func<object> work)
         {
-            Control.CheckForIllegalCrossThreadCalls = true;
             object result = null;
             Exception error = null;
             System.Threading.Thread thread = new System.Threading.Thread(() => { try { result = work(); } catch (Exception e) { error = e; } });
@@ -140,6 +138,8 @@ namespace tests
         [SetUp]
         public void start()
         {
+            // a control touched from another thread fails, as it does on Windows under a debugger
+            Control.CheckForIllegalCrossThreadCalls = true;
             Environment.SetEnvironmentVariable("PATH", top + "/stubs/bin:" + Environment.GetEnvironmentVariable("PATH"));
             updates = folder();
             File.Copy(Path.Combine(top, "build", "latest.exe"), Path.Combine(updates, "latest.exe"));
