@@ -482,9 +482,9 @@ namespace GUI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Zenvotia VPN";
             this.Activated += new System.EventHandler(this.form_cli_main_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.form_closed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.form_closing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.form_closed);
-            this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
+            this.SizeChanged += new System.EventHandler(this.form_cli_main_SizeChanged);
             this.pnl_menu.ResumeLayout(false);
             this.pnl_menu.PerformLayout();
             this.tray_right_click_menu.ResumeLayout(false);

@@ -203,7 +203,7 @@ namespace GUI
             Application.Exit();
             Environment.Exit(0);
         }
-        private void form_closed(object sender, FormClosingEventArgs e)
+        private void form_closing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             init_conn_stop();
@@ -212,7 +212,7 @@ namespace GUI
             Environment.Exit(0);
         }
 
-        private void Form1_SizeChanged(object sender, EventArgs e)
+        private void form_cli_main_SizeChanged(object sender, EventArgs e)
         {
         }
 
@@ -526,7 +526,7 @@ namespace GUI
                         init_conn_ssl_start();
                         break;
                     case "2": case "pptp":
-                        init_conn_ipsec_start();
+                        init_conn_pptp_start();
                         break;
                 }
 
@@ -596,7 +596,7 @@ namespace GUI
                     init_conn_ssl_stop();
                     break;
                 case "2": case "pptp":
-                    init_conn_ipsec_stop();
+                    init_conn_pptp_stop();
                     break;
             }
 
@@ -655,7 +655,7 @@ namespace GUI
             Application.DoEvents();
         }
 
-        private void init_conn_ipsec_start()
+        private void init_conn_pptp_start()
         {
             string _username = txt_username.Text.ToString();
             string _password = txt_password.Text.ToString();
@@ -684,7 +684,7 @@ namespace GUI
             }
             Application.DoEvents();
         }
-        private void init_conn_ipsec_stop()
+        private void init_conn_pptp_stop()
         {
             System.IO.File.Delete(settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf"));
             g_status = 0;

@@ -399,9 +399,9 @@ namespace GUI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Zenvotia VPN";
             this.Activated += new System.EventHandler(this.form_srv_main_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.form_closed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.form_closing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.form_closed);
-            this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
+            this.SizeChanged += new System.EventHandler(this.form_srv_main_SizeChanged);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pic_menu)).EndInit();
             this.tray_right_click_menu.ResumeLayout(false);

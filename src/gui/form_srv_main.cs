@@ -130,7 +130,7 @@ namespace GUI
             System.Environment.Exit(0);
         }
 
-        private void form_closed(object sender, FormClosingEventArgs e)
+        private void form_closing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             init_conn_stop();
@@ -139,7 +139,7 @@ namespace GUI
             System.Environment.Exit(0);
         }
 
-        private void Form1_SizeChanged(object sender, EventArgs e)
+        private void form_srv_main_SizeChanged(object sender, EventArgs e)
         {
         }
 
