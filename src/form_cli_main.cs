@@ -428,10 +428,10 @@ namespace GUI
 
                 System.Net.ServicePointManager.Expect100Continue = false;
                 System.Net.ServicePointManager.ServerCertificateValidationCallback = delegate
-                                                                                (object param0, System.Security.Cryptography.X509Certificates.X509Certificate param1,
-                                                                                System.Security.Cryptography.X509Certificates.X509Chain param2,
-                                                                                System.Net.Security.SslPolicyErrors param3) {
-                                                                                    return param3 == System.Net.Security.SslPolicyErrors.None;
+                                                                                (object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate,
+                                                                                System.Security.Cryptography.X509Certificates.X509Chain chain,
+                                                                                System.Net.Security.SslPolicyErrors errors) {
+                                                                                    return errors == System.Net.Security.SslPolicyErrors.None;
                                                                                 };
 
                 string url = "https://" + _remote + ":8880/api/vpn/config";

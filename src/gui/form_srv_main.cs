@@ -305,7 +305,7 @@ namespace GUI
 
 
             ServicePointManager.Expect100Continue = false;
-            ServicePointManager.ServerCertificateValidationCallback = (param0, param1, param2, param3) => param3 == System.Net.Security.SslPolicyErrors.None;
+            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => errors == System.Net.Security.SslPolicyErrors.None;
 
             String url = "https://" + m + ":8880/api/vpn/zenvotia";
             String param = "username=" + Uri.EscapeDataString(sent_url) + "&password=" + sent_param + "&type=login";
