@@ -195,15 +195,15 @@ namespace GUI
             if (g_status == 0)
                 return true;
 
-            String w = "vpn_client --login --type=" + g_type + " --ipaddr=" + g_ip + " --remote=" + g_local;
+            String str = "vpn_client --login --type=" + g_type + " --ipaddr=" + g_ip + " --remote=" + g_local;
 
             try
             {
                 TcpClient client = new TcpClient(g_gw, 8881);
-                NetworkStream nw = client.GetStream();
-                nw.Write(System.Text.Encoding.ASCII.GetBytes(w), 0, w.Length);
-                nw.Flush();
-                nw.Close();
+                NetworkStream stream = client.GetStream();
+                stream.Write(System.Text.Encoding.ASCII.GetBytes(str), 0, str.Length);
+                stream.Flush();
+                stream.Close();
                 client.Close();
 
                 // the background worker calls this too: the window is changed on its own thread
@@ -254,14 +254,14 @@ namespace GUI
             if (g_status == 0)
                 return;
 
-            String w = "vpn_client --logout --type=" + g_type + " --ipaddr=" + g_ip + " --remote=" + g_local;
+            String str = "vpn_client --logout --type=" + g_type + " --ipaddr=" + g_ip + " --remote=" + g_local;
             try
             {
                 TcpClient client = new TcpClient(g_gw, 8881);
-                NetworkStream nw = client.GetStream();
-                nw.Write(System.Text.Encoding.ASCII.GetBytes(w), 0, w.Length);
-                nw.Flush();
-                nw.Close();
+                NetworkStream stream = client.GetStream();
+                stream.Write(System.Text.Encoding.ASCII.GetBytes(str), 0, str.Length);
+                stream.Flush();
+                stream.Close();
                 client.Close();
             }
             catch (SocketException e)
@@ -291,25 +291,25 @@ namespace GUI
         private void init_conn_start()
         {
             String type = "";
-            String k = "";
-            String m = "";
+            String line = "";
+            String remote = "";
 
             type = lbl_type.Text;
-            String sent_url;
-            String sent_param;
+            String username;
+            String password_md5;
 
-            m = lbl_fw.Text;
-            sent_url = lbl_username.Text;
-            sent_param = srv.EncryptionHelper.md5(lbl_password.Text);
+            remote = lbl_fw.Text;
+            username = lbl_username.Text;
+            password_md5 = srv.EncryptionHelper.md5(lbl_password.Text);
 
 
 
             ServicePointManager.Expect100Continue = false;
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => errors == System.Net.Security.SslPolicyErrors.None;
 
-            String url = "https://" + m + ":8880/api/vpn/zenvotia";
-            String param = "username=" + Uri.EscapeDataString(sent_url) + "&password=" + sent_param + "&type=login";
-            String value_1 = "";
+            String url = "https://" + remote + ":8880/api/vpn/zenvotia";
+            String param = "username=" + Uri.EscapeDataString(username) + "&password=" + password_md5 + "&type=login";
+            String response = "";
 
             WebClient wc = new WebClient();
             wc.Headers.Add("ZENVOTIA_API", "true");
@@ -318,7 +318,7 @@ namespace GUI
 
             try
             {
-                value_1 = wc.UploadString(url, "POST", param);
+                response = wc.UploadString(url, "POST", param);
             }
             catch (WebException we)
             {
@@ -329,7 +329,7 @@ namespace GUI
             
             Application.DoEvents();
 
-            switch (value_1)
+            switch (response)
             {
                 case "99":
                     MessageBox.Show("Error: Invalid auth type !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -355,33 +355,33 @@ namespace GUI
             Application.DoEvents();
             String path = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
             StreamWriter sw = new StreamWriter(path);
-            sw.Write(value_1);
+            sw.Write(response);
             sw.Close();
 
             Application.DoEvents();
             StreamReader reader = new StreamReader(path);
-            while ((k = reader.ReadLine()) != null)
+            while ((line = reader.ReadLine()) != null)
             {
 
-                if (k.ToString().Contains("# gateway"))
+                if (line.ToString().Contains("# gateway"))
                 {
-                    k = k.ToString().Split('=')[1];
-                    k = k.ToString().Trim();
-                    g_gw = k;
+                    line = line.ToString().Split('=')[1];
+                    line = line.ToString().Trim();
+                    g_gw = line;
                 }
 
-                if (k.ToString().Contains("# ipaddr"))
+                if (line.ToString().Contains("# ipaddr"))
                 {
-                    k = k.ToString().Split('=')[1];
-                    k = k.ToString().Trim();
-                    g_ip = k;
+                    line = line.ToString().Split('=')[1];
+                    line = line.ToString().Trim();
+                    g_ip = line;
                 }
 
-                if (k.ToString().Contains("# public"))
+                if (line.ToString().Contains("# public"))
                 {
-                    k = k.ToString().Split('=')[1];
-                    k = k.ToString().Trim();
-                    g_local = k;
+                    line = line.ToString().Split('=')[1];
+                    line = line.ToString().Trim();
+                    g_local = line;
                     g_remote = lbl_fw.Text;
                 }
                 g_type = "zenvotia";
@@ -567,20 +567,20 @@ namespace GUI
 
         private void init_conn_ssl_start()
         {
-            String username = settings.path(@"C:\program files\zenvotia\vpn\etc\auth");
+            String auth = settings.path(@"C:\program files\zenvotia\vpn\etc\auth");
             String ca = settings.path(@"C:\program files\zenvotia\vpn\etc\ca.crt");
             String config = settings.path(@"C:\program files\zenvotia\vpn\etc\zenvotia.conf");
-            String loc = settings.path(@"c:\program files\zenvotia\vpn\sbin\ssl.exe");
-            String args = "--config \"" + config + "\" --ca \"" + ca + "\" --auth-user-pass \"" + username + "\"";
+            String ssl = settings.path(@"c:\program files\zenvotia\vpn\sbin\ssl.exe");
+            String args = "--config \"" + config + "\" --ca \"" + ca + "\" --auth-user-pass \"" + auth + "\"";
 
-            StreamWriter sw = new StreamWriter(username);
+            StreamWriter sw = new StreamWriter(auth);
             sw.WriteLine(txt_username.Text.ToString());
             sw.WriteLine(txt_password.Text.ToString());
             sw.Close();
 
             Process p_ql = new Process();
             p_ql.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            p_ql.StartInfo.FileName = loc;
+            p_ql.StartInfo.FileName = ssl;
             p_ql.StartInfo.Arguments = args;
             p_ql.StartInfo.RedirectStandardOutput = true;
             p_ql.StartInfo.UseShellExecute = false;
