@@ -104,7 +104,7 @@ namespace GUI
             if (cbox_list.Items.Count == 0) return;
 
             string selected_item = cbox_list.SelectedItem.ToString();
-            string file_dest = settings.path(config + "\\" + selected_item.ToString() + ".conf");
+            string file_dest = settings.path(config + "\\" + selected_item + ".conf");
 
             string[] split;
             string single_line = "";
@@ -117,15 +117,15 @@ namespace GUI
             System.IO.StreamReader file_read = System.IO.File.OpenText(file_dest);
             while ((single_line = file_read.ReadLine()) != null)
             {
-                if (single_line.ToString().StartsWith("description="))
+                if (single_line.StartsWith("description="))
                 {
-                    split = single_line.ToString().Split(new char[] { '=' });
-                    lbl_desc.Text = split[1].ToString();
+                    split = single_line.Split(new char[] { '=' });
+                    lbl_desc.Text = split[1];
                 }
-                if (single_line.ToString().StartsWith("type="))
+                if (single_line.StartsWith("type="))
                 {
-                    split = single_line.ToString().Split(new char[] { '=' });
-                    lbl_type.Text = split[1].ToString();
+                    split = single_line.Split(new char[] { '=' });
+                    lbl_type.Text = split[1];
                     switch (lbl_type.Text)
                     {
                         case "0": case "zenvotia":
@@ -136,24 +136,24 @@ namespace GUI
                             g_type = "pptp"; break;
                     }
                 }
-                if (single_line.ToString().StartsWith("fw="))
+                if (single_line.StartsWith("fw="))
                 {
-                    split = single_line.ToString().Split(new char[] { '=' });
-                    lbl_fw.Text = split[1].ToString();
+                    split = single_line.Split(new char[] { '=' });
+                    lbl_fw.Text = split[1];
                 }
-                if (single_line.ToString().StartsWith("username="))
+                if (single_line.StartsWith("username="))
                 {
-                    split = single_line.ToString().Split(new char[] { '=' });
-                    lbl_username.Text = split[1].ToString();
+                    split = single_line.Split(new char[] { '=' });
+                    lbl_username.Text = split[1];
                     txt_username.Text = lbl_username.Text;
                 }
 
-                if (single_line.ToString().Contains("password="))
+                if (single_line.Contains("password="))
                 {
-                    _password = single_line.ToString().Replace("password=", "");
+                    _password = single_line.Replace("password=", "");
                     try
                     {
-                        _password = srv.EncryptionHelper.Decrypt(_password.ToString());
+                        _password = srv.EncryptionHelper.Decrypt(_password);
                         txt_password.Text = _password;
                         lbl_password.Text = _password;
                     }
@@ -162,10 +162,10 @@ namespace GUI
                         _password = "";
                     }
                 }
-                if (single_line.ToString().Contains("password_save="))
+                if (single_line.Contains("password_save="))
                 {
-                    split = single_line.ToString().Split(new char[] { '=' });
-                    _password_save = split[1].ToString();
+                    split = single_line.Split(new char[] { '=' });
+                    _password_save = split[1];
                 }
 
                 if (_password_save == "On" && _password == "")
@@ -228,12 +228,10 @@ namespace GUI
             string[] _split;
             string _file;
 
-            int _split_count = 0;
             foreach (string file in files)
             {
-                _split = file.ToString().Split(new char[] { '\\', '/' });
-                _split_count = _split.Length;
-                _file = _split[_split_count - 1];
+                _split = file.Split(new char[] { '\\', '/' });
+                _file = _split[_split.Length - 1];
                 _file = System.IO.Path.GetFileNameWithoutExtension(_file);
                 cbox_list.Items.Add(_file);
             }
@@ -365,7 +363,7 @@ namespace GUI
         {
             PingReply reply = null;
             Ping pingSender = new Ping();
-            reply = pingSender.Send(g_gw.ToString());
+            reply = pingSender.Send(g_gw);
 
             if (reply.Status == IPStatus.Success)
             {
@@ -435,7 +433,7 @@ namespace GUI
                                                                                 };
 
                 string url = "https://" + _remote + ":8880/api/vpn/config";
-                string post_data = "username=" + Uri.EscapeDataString(_username) + "&password=" + Uri.EscapeDataString(_password) + "&type=" + _type.ToString() + "&version=" + lbl_version.Text;
+                string post_data = "username=" + Uri.EscapeDataString(_username) + "&password=" + Uri.EscapeDataString(_password) + "&type=" + _type + "&version=" + lbl_version.Text;
                 string str = "";
 
                 System.Net.WebClient client = new System.Net.WebClient();
@@ -490,22 +488,22 @@ namespace GUI
                 System.IO.StreamReader file_read = new System.IO.StreamReader(_file);
                 while ((_line = file_read.ReadLine()) != null)
                 {
-                    if (_line.ToString().Contains("# gateway"))
+                    if (_line.Contains("# gateway"))
                     {
-                        _line = _line.ToString().Split(new char[] { '=' })[1];
-                        _line = _line.ToString().Trim();
+                        _line = _line.Split(new char[] { '=' })[1];
+                        _line = _line.Trim();
                         g_gw = _line;
                     }
-                    if (_line.ToString().Contains("# ipaddr"))
+                    if (_line.Contains("# ipaddr"))
                     {
-                        _line = _line.ToString().Split(new char[] { '=' })[1];
-                        _line = _line.ToString().Trim();
+                        _line = _line.Split(new char[] { '=' })[1];
+                        _line = _line.Trim();
                         g_ip = _line;
                     }
-                    if (_line.ToString().Contains("# public"))
+                    if (_line.Contains("# public"))
                     {
-                        _line = _line.ToString().Split(new char[] { '=' })[1];
-                        _line = _line.ToString().Trim();
+                        _line = _line.Split(new char[] { '=' })[1];
+                        _line = _line.Trim();
                         g_local = _line;
 
                         g_remote = lbl_fw.Text;
@@ -657,8 +655,8 @@ namespace GUI
 
         private void init_conn_pptp_start()
         {
-            string _username = txt_username.Text.ToString();
-            string _password = txt_password.Text.ToString();
+            string _username = txt_username.Text;
+            string _password = txt_password.Text;
             string _file = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
@@ -708,8 +706,8 @@ namespace GUI
                             "\" --auth-user-pass \"" + _path_auth + "\"";
 
             System.IO.StreamWriter _write_auth = new System.IO.StreamWriter(_path_auth);
-            _write_auth.WriteLine(txt_username.Text.ToString());
-            _write_auth.WriteLine(txt_password.Text.ToString());
+            _write_auth.WriteLine(txt_username.Text);
+            _write_auth.WriteLine(txt_password.Text);
             _write_auth.Close();
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
@@ -726,13 +724,13 @@ namespace GUI
             string _buf;
             while ((_buf = output.ReadLine()) != null)
             {
-                if (_buf.ToString().Contains("AUTH_FAILED"))
+                if (_buf.Contains("AUTH_FAILED"))
                 {
                     g_status = 0;
                     MessageBox.Show("An error has occured while connecting to Firewall !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     break;
                 }
-                if (_buf.ToString().Contains("Initialization Sequence Completed"))
+                if (_buf.Contains("Initialization Sequence Completed"))
                 {
                     g_status = 1;
                     break;
@@ -806,7 +804,7 @@ namespace GUI
         {
             pnl_menu.Visible = false;
             string selected_item = cbox_list.SelectedItem.ToString();
-            string file_dest = settings.path(config + "\\" + selected_item.ToString() + ".conf");
+            string file_dest = settings.path(config + "\\" + selected_item + ".conf");
             if (System.IO.File.Exists(file_dest))
             {
                 System.IO.File.Delete(file_dest);

@@ -79,21 +79,21 @@ namespace GUI
             String read_p = "";
             while ((reads = reader.ReadLine()) != null)
             {
-                if (reads.ToString().StartsWith("fw="))
+                if (reads.StartsWith("fw="))
                 {
-                    val = reads.ToString().Split('=');
-                    lbl_fw.Text = val[1].ToString();
+                    val = reads.Split('=');
+                    lbl_fw.Text = val[1];
                 }
 
-                if (reads.ToString().StartsWith("username="))
+                if (reads.StartsWith("username="))
                 {
-                    val = reads.ToString().Split('=');
-                    lbl_username.Text = val[1].ToString();
+                    val = reads.Split('=');
+                    lbl_username.Text = val[1];
                 }
 
-                if (reads.ToString().StartsWith("password="))
+                if (reads.StartsWith("password="))
                 {
-                    read_p = reads.ToString().Replace("password=", "");
+                    read_p = reads.Replace("password=", "");
                     try
                     {
                         read_p = srv.EncryptionHelper.Decrypt(read_p);
@@ -106,17 +106,17 @@ namespace GUI
                     }
                 }
 
-                if (reads.ToString().Contains("auto_connect="))
+                if (reads.Contains("auto_connect="))
                 {
-                    val = reads.ToString().Split('=');
-                    lbl_auto_connect.Text = val[1].ToString();
+                    val = reads.Split('=');
+                    lbl_auto_connect.Text = val[1];
                     g_auto_connect = lbl_auto_connect.Text.ToLower();
                 }
 
-                if (reads.ToString().Contains("reconnect="))
+                if (reads.Contains("reconnect="))
                 {
-                    val = reads.ToString().Split('=');
-                    lbl_reconnect.Text = val[1].ToString();
+                    val = reads.Split('=');
+                    lbl_reconnect.Text = val[1];
                     g_reconnect = lbl_reconnect.Text.ToLower();
                 }
             }
@@ -214,7 +214,7 @@ namespace GUI
                     lbl_status.ForeColor = Color.Green;
                 });
             }
-            catch (SocketException e)
+            catch (SocketException)
             {
                 if (g_reconnect == "on")
                 {
@@ -264,7 +264,7 @@ namespace GUI
                 stream.Close();
                 client.Close();
             }
-            catch (SocketException e)
+            catch (SocketException)
             {
             }
         }
@@ -274,7 +274,7 @@ namespace GUI
             // ping firewall to confirm connected
             PingReply reply = null;
             Ping ping = new Ping();
-            reply = ping.Send(g_gw.ToString());
+            reply = ping.Send(g_gw);
 
             if (reply.Status == IPStatus.Success)
             {
@@ -320,7 +320,7 @@ namespace GUI
             {
                 response = wc.UploadString(url, "POST", param);
             }
-            catch (WebException we)
+            catch (WebException)
             {
                 MessageBox.Show("Error: An error has occured while getting config !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 init_conn_stop();
@@ -363,24 +363,24 @@ namespace GUI
             while ((line = reader.ReadLine()) != null)
             {
 
-                if (line.ToString().Contains("# gateway"))
+                if (line.Contains("# gateway"))
                 {
-                    line = line.ToString().Split('=')[1];
-                    line = line.ToString().Trim();
+                    line = line.Split('=')[1];
+                    line = line.Trim();
                     g_gw = line;
                 }
 
-                if (line.ToString().Contains("# ipaddr"))
+                if (line.Contains("# ipaddr"))
                 {
-                    line = line.ToString().Split('=')[1];
-                    line = line.ToString().Trim();
+                    line = line.Split('=')[1];
+                    line = line.Trim();
                     g_ip = line;
                 }
 
-                if (line.ToString().Contains("# public"))
+                if (line.Contains("# public"))
                 {
-                    line = line.ToString().Split('=')[1];
-                    line = line.ToString().Trim();
+                    line = line.Split('=')[1];
+                    line = line.Trim();
                     g_local = line;
                     g_remote = lbl_fw.Text;
                 }
@@ -522,8 +522,8 @@ namespace GUI
 
         private void init_conn_pptp_start()
         {
-            String name = txt_username.Text.ToString();
-            String pass = txt_password.Text.ToString();
+            String name = txt_username.Text;
+            String pass = txt_password.Text;
             String config_location = settings.path(@"c:\program files\zenvotia\vpn\etc\zenvotia.conf");
 
             Process p_pptpc = new Process();
@@ -574,8 +574,8 @@ namespace GUI
             String args = "--config \"" + config + "\" --ca \"" + ca + "\" --auth-user-pass \"" + auth + "\"";
 
             StreamWriter sw = new StreamWriter(auth);
-            sw.WriteLine(txt_username.Text.ToString());
-            sw.WriteLine(txt_password.Text.ToString());
+            sw.WriteLine(txt_username.Text);
+            sw.WriteLine(txt_password.Text);
             sw.Close();
 
             Process p_ql = new Process();
@@ -592,13 +592,13 @@ namespace GUI
             String line;
             while ((line = reader.ReadLine()) != null)
             {
-                if (line.ToString().Contains("AUTH_FAILED"))
+                if (line.Contains("AUTH_FAILED"))
                 {
                     g_status = 0;
                     MessageBox.Show("An error has occured while connecting to Firewall !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     break;
                 }
-                if (line.ToString().Contains("Initialization Sequence Completed"))
+                if (line.Contains("Initialization Sequence Completed"))
                 {
                     g_status = 1;
                     break;
