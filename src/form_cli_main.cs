@@ -225,14 +225,11 @@ namespace GUI
         {
             cbox_list.Items.Clear();
             string[] files = System.IO.Directory.GetFiles(config);
-            string[] _split;
             string _file;
 
             foreach (string file in files)
             {
-                _split = file.Split(new char[] { '\\', '/' });
-                _file = _split[_split.Length - 1];
-                _file = System.IO.Path.GetFileNameWithoutExtension(_file);
+                _file = System.IO.Path.GetFileNameWithoutExtension(file);
                 cbox_list.Items.Add(_file);
             }
             cbox_list.SelectedItem = this.lbl_desc.Text;
